@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class passscene : MonoBehaviour
+{
+    Text timr;
+    private float destroyTimer=15f;
+    
+    // Use this for initialization
+    void Start()
+    {
+        timr = gameObject.GetComponent<Text>();
+        // Falls back to 1 when no score has been saved.
+        int _highscore = PlayerPrefs.GetInt("finalscore",1);
+        timr.text= _highscore.ToString();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // After 15 seconds the results screen clears the saved score and returns to "main", as the
+        // home button does.
+        destroyTimer -= Time.deltaTime;
+        if (destroyTimer <= 0)
+        {
+            PlayerPrefs.SetInt("finalscore",0);
+            Application.LoadLevel("main");
+        }
+    }
+    public void homebutton()
+    {
+        PlayerPrefs.SetInt("finalscore",0);
+        Application.LoadLevel("main");
+
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class score : MonoBehaviour
+{
+    Text timr;
+    public Canvas cv;
+    /// <summary>
+    /// Static so other scripts can add to the score without a reference to this component.
+    /// </summary>
+    public static int scored;
+    public static bool setfailscene;
+    public static float addtime;
+    public AudioClip ac;
+    // Use this for initialization
+    void Start()
+    {
+        timr = gameObject.GetComponent<Text>();
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Refreshed every frame; the format "0" shows the score as a plain whole number.
+        timr.text = scored.ToString("0");
+    }
+}
