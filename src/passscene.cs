@@ -10,8 +10,7 @@ public class passscene : MonoBehaviour
     void Start()
     {
         timr = gameObject.GetComponent<Text>();
-        // Falls back to 1 when no score has been saved.
-        int _highscore = PlayerPrefs.GetInt("finalscore",1);
+        int _highscore = PlayerPrefs.GetInt("finalscore",0);
         timr.text= _highscore.ToString();
     }
 

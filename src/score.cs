@@ -16,6 +16,7 @@ public class score : MonoBehaviour
     void Start()
     {
         timr = gameObject.GetComponent<Text>();
+        scored = 0;
 
     }
 
