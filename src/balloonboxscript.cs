@@ -19,9 +19,6 @@ public class balloonboxscript : MonoBehaviour
 
     void Start()
     {
-        // Start resets the choice to 1, so a selection made before this object starts is
-        // overwritten.
-        gmobjno =1;
     }
 
     // Update is called once per frame

@@ -50,14 +50,12 @@ public class camerascript : MonoBehaviour {
 
 	public void leftrotate()
 	{
-		// Scaled by frame time but applied once per call, so at 60 fps one call turns about 0.75
-		// degrees.
-		transform.Rotate (0, -45*Time.deltaTime, 0);
+		transform.Rotate (0, -45, 0);
 	}
 
 	public void rightrotate()
 	{
-		transform.Rotate (0, 45*Time.deltaTime, 0);	
+		transform.Rotate (0, 45, 0);	
 	}
 
 	public void play()

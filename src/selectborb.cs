@@ -9,7 +9,8 @@ public class selectborb : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        // The ball image starts visible, while balloonboxscript defaults to 1 and spawns gm1.
+        // The ball image starts visible, and balloonboxscript is set to 1 to spawn gm1.
+        balloonboxscript.gmobjno = 1;
         balloonimg.SetActive(false);
         ballimg.SetActive(true);
     }

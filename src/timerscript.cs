@@ -26,8 +26,8 @@ public class timerscript : MonoBehaviour
     void Update()
     {
         tleft -= Time.deltaTime;
-        // Only correct below 60 seconds; the format "0" rounds, so 9.6 shows as "00:10".
-        timr.text = "00:" + tleft.ToString("0");
+        // Only correct below 60 seconds; the format "00" rounds, so 9.6 shows as "00:10".
+        timr.text = "00:" + Mathf.Max(tleft, 0).ToString("00");
          // The countdown turns red once under 15 seconds remain.
          if (tleft < 15)
          {

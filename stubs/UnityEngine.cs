@@ -90,6 +90,7 @@ namespace UnityEngine
     }
 
     public static class Time { public static float deltaTime; }
+    public static class Mathf { public static float Max(float a, float b) => Math.Max(a, b); }
 
     public static class Random
     {

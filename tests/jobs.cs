@@ -111,7 +111,7 @@ public class jobs
         Assert.True(find("play").activeSelf);
         Assert.False(find("pause").activeSelf);
         run("press leftrotate");
-        Assert.Equal(2.5f, camera.eulerAngles.y);
+        Assert.Equal(-39.6875f, camera.eulerAngles.y);
         run("press rightrotate");
         Assert.Equal(5.3125f, camera.eulerAngles.y);
     }
@@ -136,7 +136,7 @@ public class jobs
         run("wait 0.0625");
         Assert.Equal(Color.red, find("timer").GetComponent<Text>().color);
         run("wait 14.875");
-        Assert.Equal("00:0", text("timer"));
+        Assert.Equal("00:00", text("timer"));
         run("wait 0.0625");
         Assert.Equal("passscene", SceneManager.scene);
     }
