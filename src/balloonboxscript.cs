@@ -15,7 +15,7 @@ public class balloonboxscript : MonoBehaviour
     /// <summary>
     /// Shared with selectborb: 2 spawns gm2, any other value spawns gm1.
     /// </summary>
-    public static int gmobjno; // Use this for initialization
+    public static int gmobjno;
 
     void Start()
     {
@@ -31,31 +31,31 @@ public class balloonboxscript : MonoBehaviour
         {
             if (gmobjno == 2)
             {
-                boxposition = new Vector3(transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
+                boxposition = transform.position;
                 // This pushes and recolours the prefab asset itself, not a clone; the clone below
                 // gets its own impulse.
                 gm2.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(0, 10), UnityEngine.Random.Range(0, 10), UnityEngine.Random.Range(0, 10), ForceMode.Impulse);
                 gm2.GetComponent<Renderer>().material.color = Color.black;
-                GameObject objectClone = Instantiate(gm2, boxposition, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
+                GameObject objectClone = Instantiate(gm2, boxposition, Quaternion.identity);
                 // Random.Range with int bounds excludes the upper bound, so each axis gets 0 to
                 // randmforce minus 1; randmforce of 3 gives 0, 1 or 2.
                 objectClone.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(0, randmforce), UnityEngine.Random.Range(0, randmforce), UnityEngine.Random.Range(0, randmforce),ForceMode.Impulse);
                 objectClone.GetComponent<Renderer>().material.color = Color.black;
                 // Every clone is named "bubble" regardless of which prefab was spawned.
-                objectClone.gameObject.name = "bubble";
+                objectClone.name = "bubble";
 
                 i++;
                 InstantiationTimer = 0.5f;
             }
             else
             {
-                boxposition = new Vector3(transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
+                boxposition = transform.position;
                 gm1.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(0, 10), UnityEngine.Random.Range(0, 10), UnityEngine.Random.Range(0, 10), ForceMode.Impulse);
                 gm1.GetComponent<Renderer>().material.color = Color.black;
-                GameObject objectClone = Instantiate(gm1, boxposition, Quaternion.Euler(new Vector3(0, 0, 0))) as GameObject;
+                GameObject objectClone = Instantiate(gm1, boxposition, Quaternion.identity);
                 objectClone.GetComponent<Rigidbody>().AddForce(UnityEngine.Random.Range(0, randmforce), UnityEngine.Random.Range(0, randmforce), UnityEngine.Random.Range(0, randmforce), ForceMode.Impulse);
                 objectClone.GetComponent<Renderer>().material.color = Color.black;
-                objectClone.gameObject.name = "bubble";
+                objectClone.name = "bubble";
 
                 i++;
                 InstantiationTimer = 0.5f;

@@ -15,7 +15,7 @@ public class balloonscript : MonoBehaviour
     void Start()
     {
         // Alpha is fixed at 1 so the colour is always fully opaque.
-        Color col = new Color(UnityEngine.Random.value, UnityEngine.Random.value, UnityEngine.Random.value, 1.0f);
+        Color col = new Color(Random.value, Random.value, Random.value, 1.0f);
         gameObject.GetComponent<Renderer>().material.color = col;
     }
 

@@ -13,15 +13,15 @@ namespace UnityEngine
         public string name;
         public static void Destroy(Object o) => SceneManager.objects.Remove((GameObject)o);
         // The clone joins the scene with its own copies of the original's components.
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var g = (GameObject)original;
+            var g = original as GameObject;
             var c = new GameObject(g.name);
             c.parts = g.parts.Select(p => p.copy(c)).ToList();
             c.transform.position = position;
             c.transform.eulerAngles = rotation.eulerAngles;
             foreach (var s in c.parts.OfType<MonoBehaviour>()) s.call("Awake");
-            return c;
+            return c as T;
         }
     }
 
@@ -45,7 +45,6 @@ namespace UnityEngine
         }
         public T GetComponent<T>() => parts.OfType<T>().FirstOrDefault();
         public void SetActive(bool value) => activeSelf = value;
-        public GameObject gameObject => this;
         public Transform transform => GetComponent<Transform>();
     }
 
@@ -86,7 +85,7 @@ namespace UnityEngine
     public struct Quaternion
     {
         public Vector3 eulerAngles;
-        public static Quaternion Euler(Vector3 v) => new Quaternion { eulerAngles = v };
+        public static Quaternion identity => new Quaternion();
     }
 
     public static class Time { public static float deltaTime; }
