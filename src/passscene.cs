@@ -3,15 +3,15 @@ using UnityEngine.UI;
 
 public class passscene : MonoBehaviour
 {
-    Text timr;
+    Text scoretext;
     private float destroyTimer=15f;
     
     // Use this for initialization
     void Start()
     {
-        timr = gameObject.GetComponent<Text>();
-        int _highscore = PlayerPrefs.GetInt("finalscore",0);
-        timr.text= _highscore.ToString();
+        scoretext = gameObject.GetComponent<Text>();
+        int finalscore = PlayerPrefs.GetInt("finalscore",0);
+        scoretext.text= finalscore.ToString();
     }
 
     // Update is called once per frame

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class score : MonoBehaviour
 {
-    Text timr;
+    Text scoretext;
     public Canvas cv;
     /// <summary>
     /// Static so other scripts can add to the score without a reference to this component.
@@ -15,7 +15,7 @@ public class score : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        timr = gameObject.GetComponent<Text>();
+        scoretext = gameObject.GetComponent<Text>();
         scored = 0;
 
     }
@@ -24,6 +24,6 @@ public class score : MonoBehaviour
     void Update()
     {
         // Refreshed every frame; the format "0" shows the score as a plain whole number.
-        timr.text = scored.ToString("0");
+        scoretext.text = scored.ToString("0");
     }
 }

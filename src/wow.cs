@@ -3,22 +3,22 @@ using UnityEngine.UI;
 
 public class wow : MonoBehaviour
 {
-    Text timr;
+    Text praisetext;
     // Use this for initialization
     void Start()
     {
-        timr = gameObject.GetComponent<Text>();
-        int _final = PlayerPrefs.GetInt("finalscore");
-        timr.text = "WOW, well done!";
+        praisetext = gameObject.GetComponent<Text>();
+        int finalscore = PlayerPrefs.GetInt("finalscore");
+        praisetext.text = "WOW, well done!";
         // Later checks overwrite earlier ones: 20 or more gives praise, 10 to 19 "Good Job", below
         // 10 "Can Improve".
-        if (_final < 20)
+        if (finalscore < 20)
         {
-            timr.text = "Good Job";
+            praisetext.text = "Good Job";
         }
-        if (_final < 10)
+        if (finalscore < 10)
         {
-            timr.text = "Can Improve";
+            praisetext.text = "Can Improve";
         }
 
     }
